@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections;
+
+public class SaveScreen : MonoBehaviour
+{
+
+    public Camera mainCam;
+    public GameObject HideCam;
+    public GameObject HideMenu;
+    private Transform oldp;
+    private Transform newp;
+    private string cName;
+    private bool delayshot = false;
+    private int i;
+
+    public bool showText = true;
+    private string message = string.Empty;
+
+    void Start()
+    {
+        this.oldp.transform.position = new Vector3(0, -300f, 0);
+        this.oldp.transform.position = new Vector3(0, 300f, 0);
+    }
+
+    void OnClick()
+    {
+        // Moving the menu far below the view keeps it out of the screenshot.
+        HideMenu.transform.position = new Vector3(0, -300f, 0);
+        i++;
+        // Each click bumps the counter, giving Screen_1, Screen_2 and so on.
+        cName = "Screen_" + i;
+        StartCoroutine(ScreenshotManager.Save(cName, "AES2006", false));
+        // The menu returns one second later, through the flag polled in Update.
+        StartCoroutine(Foo(1.0f));
+    }
+
+    IEnumerator Foo(float timewait)
+    {
+        yield return new WaitForSeconds(timewait);
+        delayshot = true;
+    }
+
+    void Update()
+    {
+        if (delayshot)
+        {
+            HideMenu.transform.position = new Vector3(0, 0, 0);
+            delayshot = false;
+        }
+    }
+
+    void OnGUI()
+    {
+        if (message.Length > 0)
+        {
+            GUI.Label(new Rect(100f, 100f, 800f, 200f), "last msg:" + message);
+        }
+    }
+}
