@@ -177,6 +177,10 @@ public class ContainmentScenario : MonoBehaviour {
 		Rain.particleSystem.Stop();
 		Rain.particleSystem.Clear();
 		
+		// The next run's first ramp starts from the starting readouts again.
+		tHum = 50.0f;
+		tTemp = 60.0f;
+		tPress = 0.12f;
 		humidity.text = "50.00";
 		temperature.text = "60.00";
 		pressure.text = "0.12";

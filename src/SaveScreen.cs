@@ -18,8 +18,6 @@ public class SaveScreen : MonoBehaviour
 
     void Start()
     {
-        this.oldp.transform.position = new Vector3(0, -300f, 0);
-        this.oldp.transform.position = new Vector3(0, 300f, 0);
     }
 
     void OnClick()
