@@ -47,13 +47,12 @@ namespace UnityEngine
 		public Color startColor = Color.white;
 		public float emissionRate = 10f;
 		public bool isPlaying;
-		bool alive;
+		// Particles shown: a stopped system's particles live on until cleared.
+		public bool alive;
 
 		public void Play() { isPlaying = alive = true; }
-		// Stopped particles live on until cleared.
 		public void Stop() { isPlaying = false; }
 		public void Clear() { alive = isPlaying; }
-		public bool IsAlive() { return alive; }
 	}
 
 	public class ParticleEmitter : Component
