@@ -34,6 +34,7 @@ public static class Host
 		string command = words[0], arg = words.Length > 1 ? words[1] : "";
 		string rest = line.Trim().Substring(command.Length).Trim();
 		GameObject o = GameObject.Find(arg);
+		string level = Application.loadedLevelName;
 		switch (command) {
 		case "load":
 			Application.LoadLevel(arg);
@@ -82,7 +83,9 @@ public static class Host
 		default:
 			return "unknown command " + command;
 		}
-		return Engine.quit ? "quit" : "";
+		if (Engine.quit)
+			return "quit";
+		return level != Application.loadedLevelName ? "level " + Application.loadedLevelName : "";
 	}
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
