@@ -14,6 +14,8 @@ public static class Host
 {
 	const float Step = 0.02f;
 
+	static Host() { Engine.build = Levels.Build; }
+
 	public static void Main()
 	{
 		Console.WriteLine(Do("load 01_landscape"));
@@ -27,7 +29,6 @@ public static class Host
 
 	public static string Do(string line)
 	{
-		Engine.build = Levels.Build;
 		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0 || words[0].StartsWith("#"))
 			return "";
