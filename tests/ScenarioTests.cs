@@ -30,6 +30,19 @@ public class ScenarioTests : Scene
 	}
 
 	[Fact]
+	public void SecondClickInterruptsThePlaneAndTheEarthquake()
+	{
+		Load("01_landscape");
+		Do("click Plane_Button", "wait 5", "click Plane_Button");
+		Assert.False(Get<BoeingAnimation>("Plane_Button").run);
+		Assert.Null(Get<Animation>("boeing").playing);
+		Assert.False(Shown("debris_plane") || Active("planetitle") || Get<ParticleEmitter>("URR_Emergency").emit);
+		Do("click EQ_Button", "wait 1", "click EQ_Button");
+		Assert.False(Get<EQAnimation>("EQ_Button").run || Get<EQAnimation>("EQ_Button").quake);
+		Assert.Equal(cameraStart, Position("Main Camera"));
+	}
+
+	[Fact]
 	public void EnergyRampEndsExactlyAtEndValueAndClearsTheCrash()
 	{
 		Load("01_landscape");
