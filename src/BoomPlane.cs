@@ -23,9 +23,11 @@ public class BoomPlane : MonoBehaviour {
 		yield return new WaitForSeconds (7);
 		Boom1.Play ();
 		Boom2.Play();
+		// One frame lets the effects emit before they stop.
+		yield return null;
 		Boom1.Stop ();
 		Boom2.Stop();
-		readynow = false;
+		readynow = true;
 	}
 	
 	void Update () {

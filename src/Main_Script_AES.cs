@@ -16,21 +16,21 @@ public class Main_Script_AES : MonoBehaviour {
 	void Update ()
 	{
 		
-		if (Input.GetKey("escape") & (Global.LevelAES == 0)) {
+		if (Input.GetKeyDown("escape") & (Global.LevelAES == 0)) {
 			Application.Quit();
 		}
 		
-		if (Input.GetKey("escape") & (Global.LevelAES == 1)) {
+		if (Input.GetKeyDown("escape") & (Global.LevelAES == 1)) {
 			Global.LevelAES = 0;						
 			Application.LoadLevel("01_landscape");			
 		}
-		if (Input.GetKey("escape") & (Global.LevelAES == 2)) {
+		if (Input.GetKeyDown("escape") & (Global.LevelAES == 2)) {
 			
 			Global.LevelAES = 1;						
 			Application.LoadLevel("02_containment");
 		}		
 		
-		if (Input.GetKey("escape") & (Global.LevelAES == 3)) {
+		if (Input.GetKeyDown("escape") & (Global.LevelAES == 3)) {
 			Global.LevelAES = 0;						
 			Application.LoadLevel("01_landscape");
 		}

@@ -200,12 +200,13 @@ public class ReactorScenarioStart : MonoBehaviour
 		StartCoroutine( StreamSpeedLerp( ColdWater, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)1f, (float)0/99 ), 10f ) );
 		StartCoroutine( StreamSpeedLerp( HotWater, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)1f, (float)0/99 ), 10f ) );
 		StartCoroutine( StreamSpeedLerp( ParogenWater, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)0/99, (float)-0.5f ), 10f ) );
+		StartCoroutine( StreamSpeedLerp( ParogenSteam, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)0/99, (float)-1 ), 10f ) );
 		StartCoroutine( ParamChange( 0f, 70f, 16.2f, 10f ) );
 
 		yield return new WaitForSeconds( 10f );
 
 
-		StartCoroutine( ParamChange( 0f, 280f, 16.2f, 10f ) );
+		StartCoroutine( ParamChange( 1190f, 280f, 16.2f, 10f ) );
 		StartCoroutine( Move( CRods, new Vector3( CRodsPos.x, 9.8f, CRodsPos.z ), CRodsPos, 10f ) );
 		StartCoroutine( ChangeColor( HotWater, HotWater.renderer.material.color, HotColor, 10 ) );
 		StartCoroutine( ChangeColor( ParogenWater, ColdColor, HotColor, 10 ) );
@@ -247,6 +248,7 @@ public class ReactorScenarioStart : MonoBehaviour
 		( ParogenSteam.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)-1 );
 
 
+		ParogenSteam.renderer.enabled = true;
 		ParogenSteam.renderer.material.color = Color.white;
 		ActiveZone.GetComponent<ColorLerp>().i = 0.025f;
 		ActiveZone.GetComponent<ColorLerp>().c = azonecolor;

@@ -21,9 +21,12 @@ public class Shake_Camera_M : MonoBehaviour {
 		dir *= Time.deltaTime;//вычисляем растояние, на которое надо переместить 
 		//перемещаем
 		
-		shakecamera.transform.Translate(dir*speed);		
-		// Both objects get the same translation, so they keep their relative offset.
-		Shakeit.transform.Translate(dir*speed);
+		// OnGUI runs several times a frame; the move is made once, on repaint.
+		if (Event.current.type == EventType.Repaint) {
+			shakecamera.transform.Translate(dir*speed);		
+			// Both objects get the same translation, so they keep their relative offset.
+			Shakeit.transform.Translate(dir*speed);
+		}
 		GUI.Label(new Rect(Screen.width/2-100, Screen.height-20, 200, 100), string.Format("{0,2:f}", dir*speed) );
 		
 	}

@@ -35,10 +35,11 @@ public class StartErrorTitles : MonoBehaviour {
 		title2.SetActive(true);
 		yield return new WaitForSeconds(12.0f);		
 		title2.SetActive(false);
+		run=false;
 	}		
 	
 	/// <summary>
-	/// Clears run so the next click starts the scenario again.
+	/// Hides the titles and clears run so the next click starts the scenario again.
 	/// </summary>
 	public void InterruptScenario() {
 	       StopAllCoroutines();				
@@ -46,6 +47,8 @@ public class StartErrorTitles : MonoBehaviour {
 	}
 	
 	void StopScenario() {
+		title1.SetActive(false);
+		title2.SetActive(false);
 		run=false;
 	}
 }

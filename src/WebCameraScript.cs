@@ -25,7 +25,7 @@ public class WebCameraScript : MonoBehaviour {
 		myCameraTexture.guiTexture.enabled = false;
 		
 		// The camera stays off until the video view is chosen.
-		wct.Stop();
+		if (wct != null) wct.Stop();
 		camera_ar.camera.enabled = false;
 		camera_back.camera.enabled = false;
 		
@@ -38,7 +38,7 @@ public class WebCameraScript : MonoBehaviour {
 		camera_ar.camera.enabled = true;
 		camera_back.camera.enabled = false;
 		myCameraTexture.guiTexture.enabled = true;
-		wct.Play();
+		if (wct != null) wct.Play();
 		pointer.gameObject.SetActive(false);
 		// AR_work is true for the video and map views and false only for the plain 3D view.
 		Global.AR_work = true;
@@ -50,7 +50,7 @@ public class WebCameraScript : MonoBehaviour {
 		camera_ar.camera.enabled = false;
 		camera_back.camera.enabled = true;
 		myCameraTexture.guiTexture.enabled = false;
-		wct.Stop();
+		if (wct != null) wct.Stop();
 		pointer.gameObject.SetActive(true);
 		Global.AR_work = true;
 	}
@@ -60,7 +60,7 @@ public class WebCameraScript : MonoBehaviour {
 		camera_ar.camera.enabled = false;
 		camera_back.camera.enabled = false;
 		myCameraTexture.guiTexture.enabled = false;
-		wct.Stop();
+		if (wct != null) wct.Stop();
 		pointer.gameObject.SetActive(false);
 		camera3d_simple.camera.enabled = true;
 		Global.AR_work = false;
@@ -83,7 +83,7 @@ public class WebCameraScript : MonoBehaviour {
 				ShowCameraVideo();
 			}
 			else {
-				if (wct.isPlaying & Global.AR_work == b_AR){
+				if (wct != null && wct.isPlaying & Global.AR_work == b_AR){
 					ShowCameraMap();
 				}
 				else {

@@ -63,6 +63,14 @@ public class InterfaceTests : Scene
 			Assert.Equal(level, Application.loadedLevelName);
 			Assert.Equal(quits, Engine.quit);
 		}
+		// Held over several frames, Escape steps back once.
+		Load("02_containment");
+		Global.LevelAES = 1;
+		Input.Hold("escape");
+		Do("wait 0.1");
+		Input.Release("escape");
+		Assert.Equal("01_landscape", Application.loadedLevelName);
+		Assert.False(Engine.quit);
 	}
 
 	[Fact]
@@ -131,6 +139,12 @@ public class InterfaceTests : Scene
 		Do("gui Camera switch");
 		Assert.True(Get<Camera>("Main Camera").enabled && Shown("background3d"));
 		Assert.False(Get<Camera>("Map Camera").enabled || Active("pointer") || Global.AR_work);
+		// With no back camera the video view shows nothing and the next press goes back to 3D.
+		Do("load 01_landscape");
+		WebCamTexture.devices = new[] { new WebCamDevice { name = "Front Camera", isFrontFacing = true } };
+		Do("wait 0.02", "gui Camera switch", "gui Camera switch");
+		Assert.True(Get<Camera>("Main Camera").enabled && Shown("background3d"));
+		Assert.Equal("", errors.ToString());
 	}
 
 	[Fact]

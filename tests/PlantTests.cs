@@ -79,12 +79,12 @@ public class PlantTests : Scene
 		Do("wait 12.1");
 		Assert.False(Active("title1"));
 		Assert.True(Active("title2"));
-		Do("click Razryv_Button", "wait 12");
+		Do("click Razryv_Button");
 		Assert.False(Get<StartErrorTitles>("Razryv").run);
-		// Stopped: the scenario's end would have hidden title2.
-		Assert.True(Active("title2"));
+		Assert.False(Active("title2"));
 		Do("click Razryv_Button");
 		Assert.True(Active("title1"));
+		Assert.False(Active("title2"));
 		Assert.Equal("", errors.ToString());
 	}
 

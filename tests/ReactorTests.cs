@@ -40,6 +40,17 @@ public class ReactorTests : Scene
 		Assert.Equal(new[] { "1190.0", "280.00", "16.20" }, new[] { Text("Power"), Text("Temperature"), Text("Pressure") });
 		Assert.Equal(2f, Position("rods").y, 3);
 		Assert.True(Get<RotateObject>("propeller1").enabled);
+		Assert.Equal(new Vector2(0f, -1f), Get<AnimatedUVs>("parogen_steam").uvAnimationRate);
+	}
+
+	[Fact]
+	public void ShutdownClickedDuringStartUpShowsTheSteamAgain()
+	{
+		Load("03_reactor");
+		Do("click AES_Off", "wait 30.1", "click AES_On", "wait 5");
+		Assert.False(Shown("parogen_steam"));
+		Do("click AES_Off");
+		Assert.True(Shown("parogen_steam"));
 	}
 
 	[Fact]

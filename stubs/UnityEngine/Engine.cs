@@ -40,10 +40,15 @@ namespace UnityEngine
 					Call(b, "Update");
 			foreach (Coroutine c in Coroutine.all.ToArray())
 				c.Step();
-			foreach (MonoBehaviour b in Live())
-				if (b.started)
-					Call(b, "OnGUI");
+			// OnGUI runs once for layout and once for repaint, as in Unity.
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint }) {
+				Event.current.type = type;
+				foreach (MonoBehaviour b in Live())
+					if (b.started)
+						Call(b, "OnGUI");
+			}
 			Input.released.Clear();
+			Input.down.Clear();
 			if (pending != null) {
 				string level = pending;
 				pending = null;
@@ -174,12 +179,19 @@ namespace UnityEngine
 		public static Vector3 acceleration;
 		static HashSet<string> held = new HashSet<string>();
 		internal static HashSet<string> released = new HashSet<string>();
+		internal static HashSet<string> down = new HashSet<string>();
 
 		public static bool GetKey(string name) { return held.Contains(name); }
+		public static bool GetKeyDown(string name) { return down.Contains(name); }
 		public static bool GetKeyUp(KeyCode key) { return released.Contains(key.ToString().ToLower()); }
 
-		// The host holds a key by its lower-case name; a release is seen by GetKeyUp for one frame.
-		public static void Hold(string name) { held.Add(name); }
+		// The host holds a key by its lower-case name; a press is seen by GetKeyDown and a release by
+		// GetKeyUp for one frame.
+		public static void Hold(string name)
+		{
+			if (held.Add(name))
+				down.Add(name);
+		}
 
 		public static void Release(string name)
 		{
@@ -224,6 +236,15 @@ namespace UnityEngine
 
 		// Nothing is drawn.
 		public static void Label(Rect position, string text) { }
+	}
+
+	public enum EventType { Layout, Repaint }
+
+	// The GUI event that OnGUI is called for.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
 	}
 
 	public static class Debug
