@@ -39,7 +39,7 @@ public class DrawBezierLine : MonoBehaviour {
 		// Point 0 is p0 itself; points 1 to count-1 sample t from 1/(count-1) up to 1, so the last
 		// point is p3.
 		for(int i=1;i<count;i++){
-			Vector2 result = bezier((float)i/(float)(count-1), p0, p1, p2, p3);
+			Vector2 result = bezier((float)i/(count-1), p0, p1, p2, p3);
 			lr.SetPosition(i, new Vector3(result.x, result.y, 0));
 		}
 	}

@@ -72,7 +72,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 
 		// This keeps a reference to the array itself, so the reset works only while Dimmer assigns
 		// new arrays to c instead of writing into it.
-		azonecolor		= (ActiveZone.GetComponent("ColorLerp") as ColorLerp).c;
+		azonecolor		= ActiveZone.GetComponent<ColorLerp>().c;
 	
 		CRodsPos	= CRods.transform.position;
 		HotColor	= HotWater.renderer.material.color;
@@ -87,11 +87,11 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 	public void OnClick () {
 		// The other two scenarios are interrupted before this one toggles, so only one animates
 		// the shared objects at a time.
-		if ((GameObject.Find("AES_On").GetComponent("ReactorScenarioStart") as ReactorScenarioStart).run) {
-			(GameObject.Find("AES_On").GetComponent("ReactorScenarioStart") as ReactorScenarioStart).InterruptScenario();
+		if (GameObject.Find("AES_On").GetComponent<ReactorScenarioStart>().run) {
+			GameObject.Find("AES_On").GetComponent<ReactorScenarioStart>().InterruptScenario();
 		}
-		if ((GameObject.Find("AES_Error").GetComponent("ReactorScenario") as ReactorScenario).run) {
-			(GameObject.Find("AES_Error").GetComponent("ReactorScenario") as ReactorScenario).InterruptScenario();
+		if (GameObject.Find("AES_Error").GetComponent<ReactorScenario>().run) {
+			GameObject.Find("AES_Error").GetComponent<ReactorScenario>().InterruptScenario();
 		}
 		
 		if (!run) {
@@ -112,7 +112,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 		StopVoice2.Stop();
 		// Language 1 picks English and 2 Russian; any other value falls to the _Tr clip.
 		if (Global.Language_N == 1) { StartVoice.PlayOneShot(startv_En); } else if (Global.Language_N == 2) { StartVoice.PlayOneShot(startv_Ru); } else { StartVoice.PlayOneShot(startv_Tr); }
-		(GameObject.Find("AES_On").GetComponent("ReactorScenarioStart") as ReactorScenarioStart).can_start = false;
+		GameObject.Find("AES_On").GetComponent<ReactorScenarioStart>().can_start = false;
 
 		//Рабочее поле реактора
 		StartCoroutine(Move(CRods,CRodsPos,new Vector3(CRodsPos.x,9.8f,CRodsPos.z),5f));
@@ -128,7 +128,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 		StartCoroutine(ChangeColor(HotWater,HotWater.renderer.material.color,ColdWater.renderer.material.color,20f));
 		StartCoroutine(ChangeColor(ParogenWater,ParogenColor,ColdWater.renderer.material.color,20f));
 		StartCoroutine(Fade(ParogenSteam,1f,0.5f,2f));
-		(ActiveZone.GetComponent("ColorLerp") as ColorLerp).i = 0.01f;
+		ActiveZone.GetComponent<ColorLerp>().i = 0.01f;
 		StartCoroutine(Dimmer(ActiveZone, 5f));
 		StartCoroutine(ChangeColor(ColdWater,ColdWater.renderer.material.color,GreenColor,20f));
 
@@ -137,7 +137,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 		StartCoroutine(ParamChange(0f,150f,2f,10f));
 		StartCoroutine(Scale(Top,0.32f,5f));
 		StartCoroutine(Scale(Bottom,1.25f,5f));
-		(Propeller1.GetComponent("RotateObject") as RotateObject).enabled = false;
+		Propeller1.GetComponent<RotateObject>().enabled = false;
 		StartCoroutine(StreamSpeedLerp(ColdWater,new Vector2(1f,0f),new Vector2(0.3f,0f),10f));
 		StartCoroutine(StreamSpeedLerp(HotWater,new Vector2(1f,0f),new Vector2(0.3f,0f),10f));
 		StartCoroutine(StreamSpeedLerp(ParogenWater,new Vector2(0f,-0.5f),new Vector2(0f,-0.15f),10f));
@@ -147,11 +147,11 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 
 		StartCoroutine(Fade(ParogenSteam,0.5f,0f,2f));
 		StartCoroutine(ChangeColor(Top,TopColor,AirColor,5f));
-		(Propeller2.GetComponent("RotateObject") as RotateObject).enabled = false;
+		Propeller2.GetComponent<RotateObject>().enabled = false;
 		StartCoroutine(ParamChange(0f,60f,0.1f,5f));
 
 		yield return new WaitForSeconds(5f);
-		(GameObject.Find("AES_On").GetComponent("ReactorScenarioStart") as ReactorScenarioStart).can_start = true;
+		GameObject.Find("AES_On").GetComponent<ReactorScenarioStart>().can_start = true;
 	}
 
 	public void InterruptScenario() {
@@ -165,18 +165,18 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 	private void StopScenario() {
 
 		CRods.transform.position							= CRodsPos;
-		(Propeller1.GetComponent("RotateObject") as RotateObject).enabled = true;
-		(Propeller2.GetComponent("RotateObject") as RotateObject).enabled = true;
+		Propeller1.GetComponent<RotateObject>().enabled = true;
+		Propeller2.GetComponent<RotateObject>().enabled = true;
 		HotWater.renderer.material.color				= HotColor;
         ColdWater.renderer.material.color				= ColdColor;
 		ParogenWater.renderer.material.color			= ParogenColor;
-		(HotWater.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate	= new Vector2(1f,0f);
-		(ColdWater.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate	= new Vector2(1f,0f);
-		(ParogenWater.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate	= new Vector2(0f,-0.5f);
-		(ParogenSteam.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate	= new Vector2(0f,-1f);
+		HotWater.GetComponent<AnimatedUVs>().uvAnimationRate	= new Vector2(1f,0f);
+		ColdWater.GetComponent<AnimatedUVs>().uvAnimationRate	= new Vector2(1f,0f);
+		ParogenWater.GetComponent<AnimatedUVs>().uvAnimationRate	= new Vector2(0f,-0.5f);
+		ParogenSteam.GetComponent<AnimatedUVs>().uvAnimationRate	= new Vector2(0f,-1f);
 		ParogenSteam.renderer.material.color			= Color.white;
-		(ActiveZone.GetComponent("ColorLerp") as ColorLerp).i			= 0.025f;
-		(ActiveZone.GetComponent("ColorLerp") as ColorLerp).c			= azonecolor;
+		ActiveZone.GetComponent<ColorLerp>().i			= 0.025f;
+		ActiveZone.GetComponent<ColorLerp>().c			= azonecolor;
 		Top.transform.localScale						= new Vector3(1f,1f,1f);
 		Bottom.transform.localScale						= new Vector3(1f,1f,1f);
 		Top.renderer.material.color						= TopColor;
@@ -201,7 +201,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
         while(t<1) {
             t += Time.deltaTime * rate;
 			newRate = Vector2.Lerp(dValue,tValue,t);
-			(Target.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate	= newRate;
+			Target.GetComponent<AnimatedUVs>().uvAnimationRate	= newRate;
             yield return null;
         }
 	}
@@ -211,7 +211,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 		float newAlpha			= 0f;
 		float rate				= 1f/tTime;
 		Color[] ccolor		    = new Color[2]{Color.white,Color.white};
-		Color[] zonecolor       = (Target.GetComponent("ColorLerp") as ColorLerp).c;
+		Color[] zonecolor       = Target.GetComponent<ColorLerp>().c;
 
 		Color[] tcolor			= new Color[2]{Color.white,Color.white};
 		// Multiplying by Color.gray halves r, g and b and keeps alpha, e.g. (0.8, 0.6, 0.4, 1)
@@ -223,7 +223,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 			t					+= Time.deltaTime * rate;
 			ccolor[0]			= Color.Lerp(zonecolor[0], tcolor[0],t);
 			ccolor[1]           = Color.Lerp(zonecolor[1], tcolor[1],t);
-			(Target.GetComponent("ColorLerp") as ColorLerp).c	= ccolor;
+			Target.GetComponent<ColorLerp>().c	= ccolor;
 			yield return null;
 		}
 	}

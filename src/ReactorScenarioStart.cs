@@ -72,7 +72,7 @@ public class ReactorScenarioStart : MonoBehaviour
 		CRodsPos = CRods.transform.position;
 		// This keeps a reference to the ColorLerp's original array. StartScenario and Brighten
 		// assign new arrays to c, so this stays the full-brightness pair.
-		azonecolor = ( ActiveZone.GetComponent( "ColorLerp" ) as ColorLerp ).c;
+		azonecolor = ActiveZone.GetComponent<ColorLerp>().c;
 		CRodsPos = CRods.transform.position;
 		HotColor = HotWater.renderer.material.color;
 		ColdColor = ColdWater.renderer.material.color;
@@ -82,11 +82,11 @@ public class ReactorScenarioStart : MonoBehaviour
 
 	public void OnClick()
 	{
-		if( ( GameObject.Find( "AES_Off" ).GetComponent( "ReactorScenarioSTOP" ) as ReactorScenarioSTOP ).run )
+		if( GameObject.Find( "AES_Off" ).GetComponent<ReactorScenarioSTOP>().run )
 		{
 			if( can_start )
 			{
-				( GameObject.Find( "AES_Off" ).GetComponent( "ReactorScenarioSTOP" ) as ReactorScenarioSTOP ).InterruptScenario();
+				GameObject.Find( "AES_Off" ).GetComponent<ReactorScenarioSTOP>().InterruptScenario();
 				StartCoroutine( StartScenario() );
 				run = true;
 				return;
@@ -100,11 +100,11 @@ public class ReactorScenarioStart : MonoBehaviour
 			}
 		}
 
-		if( ( GameObject.Find( "AES_Error" ).GetComponent( "ReactorScenario" ) as ReactorScenario ).run )
+		if( GameObject.Find( "AES_Error" ).GetComponent<ReactorScenario>().run )
 		{
 			if( can_start )
 			{
-				( GameObject.Find( "AES_Error" ).GetComponent( "ReactorScenario" ) as ReactorScenario ).InterruptScenario();
+				GameObject.Find( "AES_Error" ).GetComponent<ReactorScenario>().InterruptScenario();
 				StartCoroutine( StartScenario() );
 				run = true;
 				return;
@@ -179,28 +179,28 @@ public class ReactorScenarioStart : MonoBehaviour
 		ParogenWater.renderer.material.color = Color.gray;
 
 		
-		( Propeller1.GetComponent( "RotateObject" ) as RotateObject ).enabled = false;
-		( Propeller2.GetComponent( "RotateObject" ) as RotateObject ).enabled = false;
+		Propeller1.GetComponent<RotateObject>().enabled = false;
+		Propeller2.GetComponent<RotateObject>().enabled = false;
 		HotWater.renderer.material.color = ColdColor;
 		ParogenSteam.renderer.enabled = false;
-		( HotWater.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)0/99 );
-		( ColdWater.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)0/99 );
-		( ParogenWater.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)0/99 );
-		( ParogenSteam.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)0/99 );
+		HotWater.GetComponent<AnimatedUVs>().uvAnimationRate = Vector2.zero;
+		ColdWater.GetComponent<AnimatedUVs>().uvAnimationRate = Vector2.zero;
+		ParogenWater.GetComponent<AnimatedUVs>().uvAnimationRate = Vector2.zero;
+		ParogenSteam.GetComponent<AnimatedUVs>().uvAnimationRate = Vector2.zero;
 
 		// Timeline: 10 s idle, 10 s for pumps and flow, then rods and heat over 10 s. can_start
 		// clears 15 s after that, 35 s from the start.
 		yield return new WaitForSeconds( 10f );
 
-		( Propeller1.GetComponent( "RotateObject" ) as RotateObject ).enabled = true;
-		( Propeller2.GetComponent( "RotateObject" ) as RotateObject ).enabled = true;
+		Propeller1.GetComponent<RotateObject>().enabled = true;
+		Propeller2.GetComponent<RotateObject>().enabled = true;
 
 		// These end rates match the ones StopScenario sets, so an interrupted run ends in the same
 		// state as a finished one.
-		StartCoroutine( StreamSpeedLerp( ColdWater, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)1f, (float)0/99 ), 10f ) );
-		StartCoroutine( StreamSpeedLerp( HotWater, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)1f, (float)0/99 ), 10f ) );
-		StartCoroutine( StreamSpeedLerp( ParogenWater, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)0/99, (float)-0.5f ), 10f ) );
-		StartCoroutine( StreamSpeedLerp( ParogenSteam, new Vector2( (float)0/99, (float)0/99 ), new Vector2( (float)0/99, (float)-1 ), 10f ) );
+		StartCoroutine( StreamSpeedLerp( ColdWater, Vector2.zero, new Vector2( 1f, 0f ), 10f ) );
+		StartCoroutine( StreamSpeedLerp( HotWater, Vector2.zero, new Vector2( 1f, 0f ), 10f ) );
+		StartCoroutine( StreamSpeedLerp( ParogenWater, Vector2.zero, new Vector2( 0f, -0.5f ), 10f ) );
+		StartCoroutine( StreamSpeedLerp( ParogenSteam, Vector2.zero, new Vector2( 0f, -1f ), 10f ) );
 		StartCoroutine( ParamChange( 0f, 70f, 16.2f, 10f ) );
 
 		yield return new WaitForSeconds( 10f );
@@ -237,15 +237,15 @@ public class ReactorScenarioStart : MonoBehaviour
 	{
 
 		CRods.transform.position = CRodsPos;
-		( Propeller1.GetComponent( "RotateObject" ) as RotateObject ).enabled = true;
-		( Propeller2.GetComponent( "RotateObject" ) as RotateObject ).enabled = true;
+		Propeller1.GetComponent<RotateObject>().enabled = true;
+		Propeller2.GetComponent<RotateObject>().enabled = true;
 		HotWater.renderer.material.color = HotColor;
 		ColdWater.renderer.material.color = ColdColor;
 		ParogenWater.renderer.material.color = ParogenColor;
-		( HotWater.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)1, (float)0/99 );
-		( ColdWater.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)1, (float)0/99 );
-		( ParogenWater.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)-0.5f );
-		( ParogenSteam.GetComponent( "AnimatedUVs" ) as AnimatedUVs ).uvAnimationRate = new Vector2( (float)0/99, (float)-1 );
+		HotWater.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2( 1f, 0f );
+		ColdWater.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2( 1f, 0f );
+		ParogenWater.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2( 0f, -0.5f );
+		ParogenSteam.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2( 0f, -1f );
 
 
 		ParogenSteam.renderer.enabled = true;
@@ -275,7 +275,7 @@ public class ReactorScenarioStart : MonoBehaviour
 		{
 			t += Time.deltaTime * rate;
 			newRate = Vector2.Lerp( dValue, tValue, t );
-			(Target.GetComponent( "AnimatedUVs" ) as AnimatedUVs).uvAnimationRate = newRate;
+			Target.GetComponent<AnimatedUVs>().uvAnimationRate = newRate;
 			yield return null;
 		}
 		
@@ -292,7 +292,7 @@ public class ReactorScenarioStart : MonoBehaviour
 			t += Time.deltaTime * rate;
 			ccolor[0] = Color.Lerp( tcolor[0], azonecolor[0], t );
 			ccolor[1] = Color.Lerp( tcolor[1], azonecolor[1], t );
-			( Target.GetComponent( "ColorLerp" ) as ColorLerp ).c = ccolor;
+			Target.GetComponent<ColorLerp>().c = ccolor;
 			yield return null;
 		}
 		

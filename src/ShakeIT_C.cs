@@ -29,7 +29,7 @@ public class ShakeIT_C : MonoBehaviour
         this.avr = 0;
         this.shake_intensity = 1f;
         this.shake_decay = 0.002f;
-        eq_script = gameObject.GetComponent("EQAnimation") as EQAnimation;
+        eq_script = gameObject.GetComponent<EQAnimation>();
     }
 
     void Update()

@@ -52,14 +52,14 @@ public class SnowAnimation : MonoBehaviour {
     void OnClick () {
 		// Starting or stopping snow first interrupts a running quake or plane animation, so they
 		// never play together.
-		if ( ((EQAnimation)GameObject.Find("EQ_Button").GetComponent("EQAnimation")).run )
+		if ( GameObject.Find("EQ_Button").GetComponent<EQAnimation>().run )
 		{ 
-			((EQAnimation)GameObject.Find("EQ_Button").GetComponent("EQAnimation")).InterruptAnimation();
+			GameObject.Find("EQ_Button").GetComponent<EQAnimation>().InterruptAnimation();
 		}
 
-		if ( ((BoeingAnimation)GameObject.Find("Plane_Button").GetComponent("BoeingAnimation")).run )
+		if ( GameObject.Find("Plane_Button").GetComponent<BoeingAnimation>().run )
 		{ 
-			((BoeingAnimation)GameObject.Find("Plane_Button").GetComponent("BoeingAnimation")).InterruptAnimation();
+			GameObject.Find("Plane_Button").GetComponent<BoeingAnimation>().InterruptAnimation();
 		}
 		
 

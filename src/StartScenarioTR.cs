@@ -10,13 +10,13 @@ public class StartScenarioTR : MonoBehaviour {
 			// Looked up on every click, so an object named Razryv must exist then.
 			sceneryObject= GameObject.Find("Razryv");			
 			// run picks the action: a stopped scenario starts, a running one is interrupted.
-			state=((StartErrorTitles)sceneryObject.GetComponent("StartErrorTitles")).run;			
+			state=sceneryObject.GetComponent<StartErrorTitles>().run;			
 			
             if (!state) {
-			    ((StartErrorTitles)sceneryObject.GetComponent("StartErrorTitles")).RunScenario();
+			    sceneryObject.GetComponent<StartErrorTitles>().RunScenario();
 			}
 			else {
-			  ((StartErrorTitles)sceneryObject.GetComponent("StartErrorTitles")).InterruptScenario();
+			  sceneryObject.GetComponent<StartErrorTitles>().InterruptScenario();
 			}
 	}	
 }

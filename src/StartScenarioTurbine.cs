@@ -11,13 +11,13 @@ public class StartScenarioTurbine : MonoBehaviour {
 			// Looked up on every click, so an object named Scenery must exist then.
 			sceneryObject= GameObject.Find("Scenery");			
 			// run picks the action: a stopped scenario starts, a running one is interrupted.
-			state=((TurbineScenario)sceneryObject.GetComponent("TurbineScenario")).run;			
+			state=sceneryObject.GetComponent<TurbineScenario>().run;			
 			
             if (!state) {
-			    ((TurbineScenario)sceneryObject.GetComponent("TurbineScenario")).RunScenario();
+			    sceneryObject.GetComponent<TurbineScenario>().RunScenario();
 			}
 			else {
-			  ((TurbineScenario)sceneryObject.GetComponent("TurbineScenario")).InterruptScenario();
+			  sceneryObject.GetComponent<TurbineScenario>().InterruptScenario();
 			}
 	}	
 }

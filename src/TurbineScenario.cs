@@ -46,8 +46,8 @@ public class TurbineScenario : MonoBehaviour {
 		StartCoroutine(Fade(Steam2, 1f, 0.3f, 5f));
 		// The propellers stop only once the 5-second steam phase has ended.
 		yield return new WaitForSeconds(5);
-		(Propeller1.GetComponent("RotateObject") as MonoBehaviour).enabled = false;
-		(Propeller2.GetComponent("RotateObject") as MonoBehaviour).enabled = false;
+		Propeller1.GetComponent<RotateObject>().enabled = false;
+		Propeller2.GetComponent<RotateObject>().enabled = false;
 		StartCoroutine(StreamSpeedLerp(ColdWater, new Vector2(-0.5f, 0), new Vector2(-0.2f, 0), 2f));
 		StartCoroutine(StreamSpeedLerp(HotWater, new Vector2(0.5f, 0), new Vector2(0.2f, 0), 2f));
 		// Both colors are read at this moment, after the steam phase; the blend uses 10 of the
@@ -65,13 +65,13 @@ public class TurbineScenario : MonoBehaviour {
 	}
 	
 	private void StopScenario(){
-		(Propeller1.GetComponent("RotateObject") as MonoBehaviour).enabled = true;
-		(Propeller2.GetComponent("RotateObject") as MonoBehaviour).enabled = true;
+		Propeller1.GetComponent<RotateObject>().enabled = true;
+		Propeller2.GetComponent<RotateObject>().enabled = true;
 		HotWater.renderer.material.color = HotColor;
-		(HotWater.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate = new Vector2(0.5f, 0);
-		(ColdWater.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate = new Vector2(-0.5f, 0);
-		(Steam1.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate = new Vector2(2f, 0);
-		(Steam2.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate = new Vector2(2f, 0);
+		HotWater.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2(0.5f, 0);
+		ColdWater.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2(-0.5f, 0);
+		Steam1.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2(2f, 0);
+		Steam2.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2(2f, 0);
 		Steam1.renderer.material.color = SteamColor;
 		Steam2.renderer.material.color = SteamColor;
 		run = false;
@@ -86,7 +86,7 @@ public class TurbineScenario : MonoBehaviour {
 		while (t < 1.0f){
 			t += Time.deltaTime * rate;
 			newRate = Vector2.Lerp(dValue, tValue, t);
-			(Target.GetComponent("AnimatedUVs") as AnimatedUVs).uvAnimationRate = newRate;
+			Target.GetComponent<AnimatedUVs>().uvAnimationRate = newRate;
 			yield return null;
 		}
 	}

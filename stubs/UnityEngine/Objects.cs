@@ -61,11 +61,6 @@ namespace UnityEngine
 			return components.OfType<T>().ToArray();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return components.Find(c => c.GetType().Name == type);
-		}
-
 		/// <summary>
 		/// Calls the method on every component that has it; one returning IEnumerator runs as a coroutine.
 		/// </summary>
@@ -90,7 +85,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
