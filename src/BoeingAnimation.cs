@@ -114,7 +114,7 @@ public class BoeingAnimation : MonoBehaviour {
 		decal.renderer.material.color = new Color(0.1f, 0.1f, 0.1f, 1.0f);
 		
 		run	= false;
-		energy.text			= string.Format("1190.00");
+		energy.text			= "1190.00";
 		
 		planetitle.SetActive(false);
 	}

@@ -20,9 +20,9 @@ public class ContainmentScenario : MonoBehaviour {
 	/// Each ParamChange starts from these values and stores its end values back here, so every
 	/// phase continues from where the previous one stopped.
 	/// </summary>
-	private	float		tHum;
-	private	float		tPress;
-	private	float		tTemp;
+	private	float		lastHum;
+	private	float		lastPress;
+	private	float		lastTemp;
 	
 	private float FloodOrig = -9.001545f;
 	
@@ -51,9 +51,9 @@ public class ContainmentScenario : MonoBehaviour {
 		Rain = GameObject.Find("Rain");
 		
 		// Starting readouts; StopScenario shows the same numbers as text.
-		tHum = 50.0f;
-		tTemp = 60.0f;
-		tPress = 0.12f;
+		lastHum = 50.0f;
+		lastTemp = 60.0f;
+		lastPress = 0.12f;
 	}
 	
 	public void OnClick() {
@@ -178,9 +178,9 @@ public class ContainmentScenario : MonoBehaviour {
 		Rain.particleSystem.Clear();
 		
 		// The next run's first ramp starts from the starting readouts again.
-		tHum = 50.0f;
-		tTemp = 60.0f;
-		tPress = 0.12f;
+		lastHum = 50.0f;
+		lastTemp = 60.0f;
+		lastPress = 0.12f;
 		humidity.text = "50.00";
 		temperature.text = "60.00";
 		pressure.text = "0.12";
@@ -244,7 +244,7 @@ public class ContainmentScenario : MonoBehaviour {
 	/// Moves the three readouts from the stored values to the targets over tTime seconds; for
 	/// example, humidity going from 50 to 60 over 10 s shows 55.00 after 5 s.
 	/// </summary>
-	IEnumerator ParamChange(float dHum, float dTemp, float dPress, float tTime)
+	IEnumerator ParamChange(float targetHum, float targetTemp, float targetPress, float tTime)
 	{
 		float t = 0.0f;
 		float cHum = 0;
@@ -257,9 +257,9 @@ public class ContainmentScenario : MonoBehaviour {
 		{
 			t += Time.deltaTime * rate;
 			
-			cHum = Mathf.Lerp(tHum, dHum, t);
-			cTemp = Mathf.Lerp(tTemp, dTemp, t);
-			cPress = Mathf.Lerp(tPress, dPress, t);
+			cHum = Mathf.Lerp(lastHum, targetHum, t);
+			cTemp = Mathf.Lerp(lastTemp, targetTemp, t);
+			cPress = Mathf.Lerp(lastPress, targetPress, t);
 			
 			// "f" with no precision uses the culture's default decimal count; width 2 only pads
 			// shorter strings.
@@ -272,9 +272,9 @@ public class ContainmentScenario : MonoBehaviour {
 		
 		// The last frame's values equal the targets because Lerp clamps t, so the next phase
 		// starts exactly there.
-		tHum = cHum;
-		tTemp = cTemp;
-		tPress = cPress;
+		lastHum = cHum;
+		lastTemp = cTemp;
+		lastPress = cPress;
 	}
 	
 }

@@ -23,9 +23,8 @@ public class Parameters_Print : MonoBehaviour
         if ((endValue > beginValue && currValue < endValue) ||
             (endValue < beginValue && currValue > endValue))
         {
-            float proc = Time.time;
             currValue = beginValue + (endValue - beginValue) *
-                        (proc - startTime) / totalTime;
+                        (Time.time - startTime) / totalTime;
             return currValue;
         }
         return endValue;

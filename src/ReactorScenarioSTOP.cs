@@ -47,9 +47,9 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 	public UILabel temperature;
 	public UILabel pressure;
 
-	private float tPower;
-	private float tPress;
-	private float tTemp;
+	private float lastPower;
+	private float lastPress;
+	private float lastTemp;
 
 	void Start() {
 
@@ -74,14 +74,13 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 		// new arrays to c instead of writing into it.
 		azonecolor		= ActiveZone.GetComponent<ColorLerp>().c;
 	
-		CRodsPos	= CRods.transform.position;
 		HotColor	= HotWater.renderer.material.color;
 		ColdColor	= ColdWater.renderer.material.color;
 		ParogenColor= ParogenWater.renderer.material.color;
 
-		tPower		= 1190f;
-		tTemp		= 280f;
-		tPress		= 16.2f;
+		lastPower		= 1190f;
+		lastTemp		= 280f;
+		lastPress		= 16.2f;
 	}
 
 	public void OnClick () {
@@ -180,9 +179,9 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 		Top.transform.localScale						= new Vector3(1f,1f,1f);
 		Bottom.transform.localScale						= new Vector3(1f,1f,1f);
 		Top.renderer.material.color						= TopColor;
-		tPower											= 1190f;
-		tTemp											= 280f;
-		tPress											= 16.2f;
+		lastPower											= 1190f;
+		lastTemp											= 280f;
+		lastPress											= 16.2f;
 		// The labels are set directly because no ParamChange runs after StopAllCoroutines.
 		power.text										= "1190.0";
 		temperature.text								= "280.00";
@@ -208,7 +207,6 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 
 	private IEnumerator Dimmer(GameObject Target, float tTime) {
 		float t					= 0f;
-		float newAlpha			= 0f;
 		float rate				= 1f/tTime;
 		Color[] ccolor		    = new Color[2]{Color.white,Color.white};
 		Color[] zonecolor       = Target.GetComponent<ColorLerp>().c;
@@ -290,7 +288,7 @@ public class ReactorScenarioSTOP : MonoBehaviour {
         }
 	}
 
-	private IEnumerator ParamChange(float dPower, float dTemp, float dPress,float tTime) {
+	private IEnumerator ParamChange(float targetPower, float targetTemp, float targetPress,float tTime) {
 		float t					= 0f;
 		float cPower			= 0f;
 		float cPress			= 0f;
@@ -300,9 +298,9 @@ public class ReactorScenarioSTOP : MonoBehaviour {
             t					+= Time.deltaTime * rate;
 			// The lerp runs from the stored value toward the target. For example, at t = 0.5 the
 			// power goes from 1190 to 0 and shows 595.00.
-			cPower				= Mathf.Lerp(tPower,dPower,t);
-			cTemp				= Mathf.Lerp(tTemp,dTemp,t);
-			cPress				= Mathf.Lerp(tPress,dPress,t);
+			cPower				= Mathf.Lerp(lastPower,targetPower,t);
+			cTemp				= Mathf.Lerp(lastTemp,targetTemp,t);
+			cPress				= Mathf.Lerp(lastPress,targetPress,t);
 			// "{0,2:f}" gives two decimals, right-aligned to at least two characters.
 			power.text			= string.Format("{0,2:f}",cPower);
 			temperature.text	= string.Format("{0,2:f}",cTemp);
@@ -310,8 +308,8 @@ public class ReactorScenarioSTOP : MonoBehaviour {
 			yield return null;
 		}
 		// These are stored so the next phase continues from here.
-		tPower					= cPower;
-		tTemp					= cTemp;
-		tPress					= cPress;
+		lastPower					= cPower;
+		lastTemp					= cTemp;
+		lastPress					= cPress;
 	}
 }

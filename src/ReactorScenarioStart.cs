@@ -45,9 +45,9 @@ public class ReactorScenarioStart : MonoBehaviour
 	public UILabel pressure;
 	public GameObject uiwarning;
 	
-	private float tPower;
-	private float tPress;
-	private float tTemp;
+	private float lastPower;
+	private float lastPress;
+	private float lastTemp;
 
 	/// <summary>
 	/// Caches the scene objects and their starting rod position and colours, so StopScenario can
@@ -73,7 +73,6 @@ public class ReactorScenarioStart : MonoBehaviour
 		// This keeps a reference to the ColorLerp's original array. StartScenario and Brighten
 		// assign new arrays to c, so this stays the full-brightness pair.
 		azonecolor = ActiveZone.GetComponent<ColorLerp>().c;
-		CRodsPos = CRods.transform.position;
 		HotColor = HotWater.renderer.material.color;
 		ColdColor = ColdWater.renderer.material.color;
 		ParogenColor = ParogenWater.renderer.material.color;
@@ -160,9 +159,9 @@ public class ReactorScenarioStart : MonoBehaviour
 			StartVoice.PlayOneShot(startv_Tr);
 		// The readouts start at power 0, temperature 60 and pressure 0. ParamChange ramps from
 		// these stored values.
-		tPower = 0f;
-		tTemp = 60f;
-		tPress = 0f;
+		lastPower = 0f;
+		lastTemp = 60f;
+		lastPress = 0f;
 		power.text = "0.0";
 		temperature.text = "60.00";
 		pressure.text = "0.0";
@@ -252,9 +251,9 @@ public class ReactorScenarioStart : MonoBehaviour
 		ParogenSteam.renderer.material.color = Color.white;
 		ActiveZone.GetComponent<ColorLerp>().i = 0.025f;
 		ActiveZone.GetComponent<ColorLerp>().c = azonecolor;
-		tPower = 1190f;
-		tTemp = 280f;
-		tPress = 16.2f;
+		lastPower = 1190f;
+		lastTemp = 280f;
+		lastPress = 16.2f;
 		power.text = "1190";
 		temperature.text = "280";
 		pressure.text = "16.2";
@@ -284,7 +283,6 @@ public class ReactorScenarioStart : MonoBehaviour
 	IEnumerator Brighten( GameObject Target, float tTime )
 	{
 		float t = 0.0f;
-		float newAlpha = 0.0f;
 		float rate = 1.0f / tTime;
 		Color[] ccolor = new Color[]{ Color.white, Color.white };
 		while( t < 1.0f )
@@ -377,11 +375,10 @@ public class ReactorScenarioStart : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Despite the "d" prefix, the arguments are targets, and each ramp starts from the stored
-	/// tPower, tTemp and tPress. For example, with a 60 start, a 70 target and 10 s, the
-	/// temperature shows 65 at 5 s.
+	/// Each ramp runs from the stored lastPower, lastTemp and lastPress to the targets. For
+	/// example, with a 60 start, a 70 target and 10 s, the temperature shows 65 at 5 s.
 	/// </summary>
-	IEnumerator ParamChange( float dPower, float dTemp, float dPress, float tTime )
+	IEnumerator ParamChange( float targetPower, float targetTemp, float targetPress, float tTime )
 	{
 		
 		float t = 0.0f;
@@ -393,9 +390,9 @@ public class ReactorScenarioStart : MonoBehaviour
 		while( t < 1.0f )
 		{
 			t += Time.deltaTime * rate;
-			cPower = Mathf.Lerp( tPower, dPower, t );
-			cTemp = Mathf.Lerp( tTemp, dTemp, t );
-			cPress = Mathf.Lerp( tPress, dPress, t );
+			cPower = Mathf.Lerp( lastPower, targetPower, t );
+			cTemp = Mathf.Lerp( lastTemp, targetTemp, t );
+			cPress = Mathf.Lerp( lastPress, targetPress, t );
 			power.text = string.Format("{0:0.0}", cPower);
 			temperature.text = string.Format("{0,0:f}", cTemp);
 			pressure.text = string.Format("{0,0:f}", cPress);
@@ -403,8 +400,8 @@ public class ReactorScenarioStart : MonoBehaviour
 		}
 		// These write the reached values back so the next call continues from here instead of
 		// jumping.
-		tPower = cPower;
-		tTemp = cTemp;
-		tPress = cPress;
+		lastPower = cPower;
+		lastTemp = cTemp;
+		lastPress = cPress;
 	}
 }

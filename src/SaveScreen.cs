@@ -11,7 +11,7 @@ public class SaveScreen : MonoBehaviour
     private Transform newp;
     private string cName;
     private bool delayshot = false;
-    private int i;
+    private int shotNumber;
 
     public bool showText = true;
     private string message = string.Empty;
@@ -24,15 +24,15 @@ public class SaveScreen : MonoBehaviour
     {
         // Moving the menu far below the view keeps it out of the screenshot.
         HideMenu.transform.position = new Vector3(0, -300f, 0);
-        i++;
+        shotNumber++;
         // Each click bumps the counter, giving Screen_1, Screen_2 and so on.
-        cName = "Screen_" + i;
+        cName = "Screen_" + shotNumber;
         StartCoroutine(ScreenshotManager.Save(cName, "AES2006", false));
         // The menu returns one second later, through the flag polled in Update.
-        StartCoroutine(Foo(1.0f));
+        StartCoroutine(RestoreMenuAfter(1.0f));
     }
 
-    IEnumerator Foo(float timewait)
+    IEnumerator RestoreMenuAfter(float timewait)
     {
         yield return new WaitForSeconds(timewait);
         delayshot = true;

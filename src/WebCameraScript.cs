@@ -72,10 +72,6 @@ public class WebCameraScript : MonoBehaviour {
 
 	void OnGUI()
 	{
-		// b_AR is always true, so the test below means a playing camera while in a video or map
-		// view.
-		bool b_AR = true;
-		
 		// Each press moves from 3D to video, from video to map, where the camera is stopped, and
 		// from map back to 3D.
 		if (GUI.Button( new Rect(50, 150, 100, 100), "Camera switch")){
@@ -83,7 +79,7 @@ public class WebCameraScript : MonoBehaviour {
 				ShowCameraVideo();
 			}
 			else {
-				if (wct != null && wct.isPlaying & Global.AR_work == b_AR){
+				if (wct != null && wct.isPlaying & Global.AR_work){
 					ShowCameraMap();
 				}
 				else {
