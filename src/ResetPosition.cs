@@ -10,6 +10,6 @@ public class ResetPosition : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Runs every frame, so any other move of window_info is undone.
-		window_info.transform.position = new Vector3(0f,0f,0f);
+		window_info.transform.position = Vector3.zero;
 	}
 }

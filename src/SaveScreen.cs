@@ -42,7 +42,7 @@ public class SaveScreen : MonoBehaviour
     {
         if (delayshot)
         {
-            HideMenu.transform.position = new Vector3(0, 0, 0);
+            HideMenu.transform.position = Vector3.zero;
             delayshot = false;
         }
     }
