@@ -181,7 +181,6 @@ namespace UnityEngine
 		internal static HashSet<string> released = new HashSet<string>();
 		internal static HashSet<string> down = new HashSet<string>();
 
-		public static bool GetKey(string name) { return held.Contains(name); }
 		public static bool GetKeyDown(string name) { return down.Contains(name); }
 		public static bool GetKeyUp(KeyCode key) { return released.Contains(key.ToString().ToLower()); }
 
